@@ -140,8 +140,12 @@ namespace Raltafen.Utilities.Controls
         public Color BarColor
         {
             get { return barColor; }
-            // Changing the color does not invalidate, so it shows on the next repaint.
-            set { barColor = value; }
+            // Changing the color invalidates, so the bar is redrawn in it at once.
+            set
+            {
+                barColor = value;
+                progressPictureBox.Invalidate();
+            }
         }
 
         /// <summary>

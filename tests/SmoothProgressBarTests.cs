@@ -74,6 +74,23 @@ namespace Raltafen.Utilities.Controls.Tests
         }
 
         [Fact]
+        public void NewBarColorRedrawsAShownBar()
+        {
+            using (Form form = new Form())
+            {
+                SmoothProgressBar bar = new SmoothProgressBar();
+                bar.Value = 40;
+                form.Controls.Add(bar);
+                form.Show();
+                bool invalidated = false;
+                bar.Controls[0].Invalidated += delegate { invalidated = true; };
+
+                bar.BarColor = Color.Red;
+                Assert.True(invalidated);
+            }
+        }
+
+        [Fact]
         public void ToolboxBitmapIsFound()
         {
             ToolboxBitmapAttribute attribute = new ToolboxBitmapAttribute(typeof(SmoothProgressBar));
