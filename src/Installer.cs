@@ -67,6 +67,7 @@ namespace Raltafen.Utilities.Controls
 
             // Store Raltafen.Controls Base Directory (same as install directory here)
             regRaltafenControlsKey.SetValue(null, installDir);
+            regRaltafenControlsKey.Close();
         }
 
         // These methods are used for opening or creating the registry keys
@@ -79,7 +80,11 @@ namespace Raltafen.Utilities.Controls
                 // is the backslash used in registry paths.
                 foreach (string subKeyName in keyName.Split(Path.DirectorySeparatorChar))
                 {
-                    rk = GetSubKey(rk, subKeyName, create);
+                    RegistryKey subKey = GetSubKey(rk, subKeyName, create);
+                    // Each level walked past is closed; the root belongs to the caller.
+                    if (rk != root)
+                        rk.Close();
+                    rk = subKey;
                     // When create is false, this stops at the first missing level and returns
                     // null.
                     if (rk == null)
