@@ -209,7 +209,7 @@ namespace Raltafen.Utilities.Controls
             int numerator = val - min;
             // With min 0, max 100 and val 25 on a 304-pixel box, progress is 0.25 and the bar is
             // 76 pixels. The cast truncates fractions.
-            double progress = (double)numerator / (double)this.Range;
+            double progress = (double)numerator / this.Range;
 
             Rectangle area = progressPictureBox.ClientRectangle;
             int barWidth = (int)(area.Width * progress);
